@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The Unity player's part: the scene, its fields and its frames.
 public class Game
 {
     public GameObject root = new(typeof(AudioSource), typeof(Escape), typeof(MuteUnmute), typeof(SubsButton), typeof(RandomGrowing));
@@ -13,11 +12,11 @@ public class Game
 
     public Game()
     {
-        foreach (var method in "UpdateText PlusStep Mute UnMute Quit".Split())
+        foreach (var method in "UpdateText ShowAds Mute UnMute Quit".Split())
             buttons[method] = new GameObject(typeof(Button), typeof(Image));
         buttons["Quit"].SetActive(false);
         buttons["UnMute"].SetActive(false);
-        new GameObject(typeof(Text)).transform.SetParent(buttons["PlusStep"].transform);
+        new GameObject(typeof(Text)).transform.SetParent(buttons["ShowAds"].transform);
         root.GetComponent<Escape>().panel = buttons["Quit"];
         var music = root.GetComponent<MuteUnmute>();
         music.mute_button = buttons["Mute"];
@@ -25,7 +24,7 @@ public class Game
         pew = root.GetComponent<SubsButton>();
         pew.text_count = new GameObject(typeof(Text)).GetComponent<Text>();
         pew.moving_numbers = new GameObject(typeof(Text), typeof(Animation));
-        pew.step_button = buttons["PlusStep"];
+        pew.step_button = buttons["ShowAds"];
         tseries = root.GetComponent<RandomGrowing>();
         tseries.text_count = new GameObject(typeof(Text)).GetComponent<Text>();
         tseries.moving_numbers = new GameObject(typeof(Text), typeof(Animation));
@@ -62,8 +61,6 @@ public class Game
                 game.Click(line);
             else if (double.TryParse(line, out var seconds))
                 game.Run(seconds);
-            else if (line != "")
-                Console.WriteLine("Escape, UpdateText, PlusStep, Mute, UnMute, Quit or seconds");
             Console.WriteLine($"PewDiePie {game.pew.text_count.text}, T-Series {game.tseries.text_count.text}, step {SubsButton.step}"
                 + (game.root.GetComponent<AudioSource>().mute ? ", muted" : ""));
         } while (!quit && (line = Console.ReadLine()?.Trim()) != null);

@@ -77,7 +77,6 @@ public class SubsButton : MonoBehaviour
     }
     public void PlusStep()
     {
-        ShowAds();
         step_button.GetComponent<Image>().color = disabled_color;
         step_button.GetComponent<Button>().enabled = false;
         step++;
@@ -88,7 +87,7 @@ public class SubsButton : MonoBehaviour
     {
         if (Advertisement.IsReady("rewardedVideo"))
         {
-            Advertisement.Show("rewardedVideo");
+            Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = result => { if (result == ShowResult.Finished) PlusStep(); } });
         }
     }
 }

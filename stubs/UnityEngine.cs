@@ -1,4 +1,4 @@
-// Stands in for the Unity engine and its Ads service: only what src/ and Game.cs call.
+// Stands in for the Unity engine and its Ads service.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,11 +7,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public class Component
-    {
-        public GameObject gameObject;
-    }
-
+    public class Component { public GameObject gameObject; }
     public class MonoBehaviour : Component { }
 
     public class GameObject
@@ -45,40 +41,18 @@ namespace UnityEngine
     }
 
     public class AudioSource : Component { public bool mute; }
-
-    public class Animation : Component
-    {
-        public bool isPlaying;
-        public void Play() => isPlaying = true;
-    }
-
+    public class Animation : Component { public bool isPlaying; public void Play() => isPlaying = true; }
     public struct Color { }
     public enum KeyCode { None, Escape }
-
-    public static class Input
-    {
-        public static KeyCode keyUp; // let go in this frame
-        public static bool GetKeyUp(KeyCode key) => key == keyUp;
-    }
-
+    public static class Input { public static KeyCode keyUp; public static bool GetKeyUp(KeyCode key) => key == keyUp; }
     public static class Time { public static float deltaTime; }
-    public static class Mathf { public static float Sqrt(float f) => (float)Math.Sqrt(f); }
-
-    public static class Random
-    {
-        static System.Random random = new();
-        public static int Range(int min, int max) => random.Next(min, max);
-    }
-
-    public static class Application
-    {
-        public static event Action quitting;
-        public static void Quit() => quitting?.Invoke();
-    }
+    public static class Mathf { public static float Sqrt(float f) => MathF.Sqrt(f); }
+    public static class Random { public static int Range(int min, int max) => System.Random.Shared.Next(min, max); }
+    public static class Application { public static event Action quitting; public static void Quit() => quitting?.Invoke(); }
 
     public static class PlayerPrefs
     {
-        static string PathOf(string key) => Path.Combine(AppContext.BaseDirectory, key);
+        static string PathOf(string key) => AppContext.BaseDirectory + key;
         public static int GetInt(string key) => File.Exists(PathOf(key)) ? int.Parse(File.ReadAllText(PathOf(key))) : 0;
         public static void SetInt(string key, int value) => File.WriteAllText(PathOf(key), value.ToString());
     }
@@ -93,9 +67,13 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.Advertisements
 {
+    public enum ShowResult { Skipped, Finished }
+    public class ShowOptions { public Action<ShowResult> resultCallback; }
+
     public static class Advertisement
     {
+        public static ShowResult result = ShowResult.Finished; // how the next ad ends
         public static bool IsReady(string placement) => true;
-        public static void Show(string placement) => Console.WriteLine("ad: " + placement);
+        public static void Show(string placement, ShowOptions options) => options.resultCallback(result);
     }
 }

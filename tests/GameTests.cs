@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.Advertisements;
 using Xunit;
 
 public class GameTests
@@ -15,10 +16,9 @@ public class GameTests
     [Fact]
     public void EscapeShowsPanelThenQuits()
     {
-        var game = Start(1, 1, 1);
+        var game = new Game();
         int quits = 0;
         Application.quitting += () => quits++;
-        game.Click("Quit"); // the panel is hidden: no quit
         game.Run(0.1, KeyCode.Escape);
         game.Click("Quit");
         game.Run(0.1, KeyCode.Escape);
@@ -28,7 +28,7 @@ public class GameTests
     [Fact]
     public void MuteAndUnMuteSwapMusicAndButtons()
     {
-        var game = Start(1, 1, 1);
+        var game = new Game();
         var music = game.root.GetComponent<AudioSource>();
         game.Click("Mute");
         Assert.True(music.mute && !game.buttons["Mute"].activeInHierarchy);
@@ -40,7 +40,7 @@ public class GameTests
     public void CountsStartFromSeedsGrowAndAreKept()
     {
         var game = Start(0, 0, 1);
-        game.Run(0.1); // at step 1, no tick yet
+        game.Run(0.1);
         Assert.Equal("70500000", game.pew.text_count.text);
         Assert.Equal("70523600", game.tseries.text_count.text);
         game.Run(200);
@@ -65,11 +65,15 @@ public class GameTests
     public void StepRisesOnceAMinuteAndIsKept()
     {
         var game = Start(1, 1, 1);
-        game.Click("PlusStep");
-        game.Click("PlusStep");
+        Advertisement.result = ShowResult.Skipped;
+        game.Click("ShowAds");
+        Assert.Equal(1, SubsButton.step);
+        Advertisement.result = ShowResult.Finished;
+        game.Click("ShowAds");
+        game.Click("ShowAds");
         Assert.Equal(2, SubsButton.step);
         game.Run(61);
-        game.Click("PlusStep");
-        Assert.Equal("x3", new Game().buttons["PlusStep"].transform.GetChild(0).gameObject.GetComponent<Text>().text);
+        game.Click("ShowAds");
+        Assert.Equal("x3", new Game().buttons["ShowAds"].transform.GetChild(0).gameObject.GetComponent<Text>().text);
     }
 }

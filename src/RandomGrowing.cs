@@ -27,8 +27,7 @@ public class RandomGrowing : MonoBehaviour
 
     void Update()
     {
-        float a = SubsButton.step;
-        delta = 1 / Mathf.Sqrt(Mathf.Sqrt(a));
+        delta = 1 / Mathf.Sqrt(Mathf.Sqrt(SubsButton.step));
         time += Time.deltaTime;
         if (time > delta)
         {

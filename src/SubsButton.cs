@@ -13,7 +13,7 @@ public class SubsButton : MonoBehaviour
     Animation moving_up;
     Text moving_text;
     public GameObject step_button;
-    private float time2;
+    private float step_time;
     public Color disabled_color;
     public Color standat_color;
 
@@ -37,10 +37,10 @@ public class SubsButton : MonoBehaviour
 
     void Update()
     {
-        time2 += Time.deltaTime;
-        if (time2 > 60)
+        step_time += Time.deltaTime;
+        if (step_time > 60)
         {
-            time2 = 0;
+            step_time = 0;
             step_button.GetComponent<Button>().enabled = true;
             step_button.GetComponent<Image>().color = standat_color;
         }
